@@ -1,0 +1,22 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+  [Serializable]
+public class LuzFreno : MonoBehaviour
+{
+     public Behaviour Halo2;
+    
+    public bool Freno;
+    
+    public void Start ()
+    {
+    }
+    
+    public void Update ()
+    {
+        var a = true;
+        // The halo simply mirrors Freno each frame.
+        if(!Freno){Halo2.enabled = false;};
+        if(Freno == a){Halo2.enabled = true;};  
+    }
+}

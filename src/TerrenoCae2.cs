@@ -1,0 +1,55 @@
+using UnityEngine;
+using System.Collections;
+
+public class TerrenoCae2 : MonoBehaviour {
+
+
+	public float TiempoDesplome;
+
+	bool Cayendo;
+
+	public GameObject Cortina;
+
+	public AudioClip StoneCrack;
+
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+	
+	IEnumerator OnCollisionEnter2D (Collision2D Coll){
+		
+	
+
+		// Cayendo is set only after the first wait, so contacts during it replay sound and dust
+		// and start another coroutine.
+		if(Cayendo == false)
+		if(Coll.gameObject.tag=="Rueda" || Coll.gameObject.tag=="Coche"){
+				
+
+			GetComponent<AudioSource>().PlayOneShot(StoneCrack,1);
+			Cortina.GetComponent<ParticleSystem>().Play();
+
+
+			yield return new WaitForSeconds(TiempoDesplome);
+
+			GetComponent<Rigidbody2D>().isKinematic=false;
+
+			Cayendo = true;
+
+			yield return new WaitForSeconds(TiempoDesplome);
+			GetComponent<Rigidbody2D>().gravityScale=1;
+				
+				
+		}
+	
+		
+	}
+}

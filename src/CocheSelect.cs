@@ -43,11 +43,10 @@ public class CocheSelect : UnityEngine.MonoBehaviour
 		bool esVerdad = true;
 		float velMax;
 		UnityEngine.Vector2 vel;
-		// Above 7 units per second the X speed is set to 7 times deltaTime, about 0.12 at 60 fps,
-		// which makes the car almost stop rather than hold it at 7.
+		// Above 7 units per second the X speed is held at 7.
 		if (!(this.GetComponent<UnityEngine.Rigidbody2D>().velocity.x <= 7))
 		{
-			velMax = 7 * UnityEngine.Time.deltaTime;
+			velMax = 7;
 			vel = this.GetComponent<UnityEngine.Rigidbody2D>().velocity;
 			vel.x = velMax;
 			this.GetComponent<UnityEngine.Rigidbody2D>().velocity = vel;

@@ -162,12 +162,9 @@ public class RuedaDelScript1 : MonoBehaviour
         }
     }
     
-    /// <summary>
-    /// TerrenoIce is missing here, so leaving ice never clears TocoSuelo.
-    /// </summary>
     public void OnCollisionExit2D (Collision2D Coll)
     {
-        if(Coll.gameObject.tag == "Terreno" || Coll.gameObject.tag == "TerrenoSnow"  || Coll.gameObject.tag == "TerrenoSnowPiedra" || Coll.gameObject.tag == "Piedras")
+        if(Coll.gameObject.tag == "Terreno" || Coll.gameObject.tag == "TerrenoSnow"  || Coll.gameObject.tag == "TerrenoSnowPiedra" || Coll.gameObject.tag == "TerrenoIce" || Coll.gameObject.tag == "Piedras")
         {
             TocoSuelo = false;
         }

@@ -5,7 +5,7 @@ using System.Collections;
 /// Rear wheel: drives with Pot alone or with Pot4x4 in 4x4, each mode with its own spin cap, and
 /// drives the brake light.
 /// </summary>
-public class RuedatrasPrueba1 : MonoBehaviour {
+public class RuedaTrasScript : MonoBehaviour {
 
 
 
@@ -75,10 +75,9 @@ public class RuedatrasPrueba1 : MonoBehaviour {
 			GetComponent<AudioSource>().PlayOneShot(RuedaRotaFX,1);
 			Lanzada=true;
 			gameObject.transform.parent=null;
-			// Both steps subtract from x, so the detached wheel leaves with 15 added leftward and
-			// its vertical speed unchanged.
+			// The detached wheel is kicked 5 left and 10 up.
 			GetComponent<Rigidbody2D>().velocity=new Vector2(GetComponent<Rigidbody2D>().velocity.x-5, GetComponent<Rigidbody2D>().velocity.y);
-			GetComponent<Rigidbody2D>().velocity=new Vector2(GetComponent<Rigidbody2D>().velocity.x-10, GetComponent<Rigidbody2D>().velocity.y);
+			GetComponent<Rigidbody2D>().velocity=new Vector2(GetComponent<Rigidbody2D>().velocity.x, GetComponent<Rigidbody2D>().velocity.y+10);
 			
 		}
 		

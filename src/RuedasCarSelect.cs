@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
   [Serializable]
-public class RuedaMenu1 : MonoBehaviour
+public class RuedasCarSelect : MonoBehaviour
 {
          public bool Freno;
     

@@ -471,8 +471,8 @@ public class JobTests
         Play.Run(2);
         var halo = Play.Get<Focos>("Focos").Halo2;
         Assert.True(halo.enabled);
-        Assert.InRange(scenery.color.r, 0.58f, 0.601f);
-        Assert.InRange(deepScenery.color.b, 0.28f, 0.301f);
+        foreach (var channel in new[] { scenery.color.r, scenery.color.g, scenery.color.b }) Assert.InRange(channel, 0.58f, 0.601f);
+        foreach (var channel in new[] { deepScenery.color.r, deepScenery.color.g, deepScenery.color.b }) Assert.InRange(channel, 0.28f, 0.301f);
         Scenes.Trigger(car, cave, "OnTriggerExit2D");
         Assert.False(Play.Get<SpriteRenderer>("Focos").enabled);
         Play.Run(0.1f);
@@ -640,7 +640,11 @@ public class JobTests
         Play.Find("SonidoFreno").SendMessage("Freno");
         Play.Run(0.04f);
         Assert.False(skid.isPlaying);
+        Play.Find("SonidoFreno").SendMessage("NoFreno");
         Play.Land();
+        Play.Run(0.02f);
+        Assert.False(skid.isPlaying);
+        Play.Find("SonidoFreno").SendMessage("Freno");
         Play.Run(0.02f);
         Assert.True(skid.isPlaying);
         car.GetComponent<Rigidbody2D>().velocity = new Vector2(1, 0);

@@ -18,9 +18,7 @@ public class RuleTests
                 Play.Find("Canvas").SendMessage(tab);
                 Play.Run(0.02f);
                 bool Enabled(int button) => Play.Find(panel).transform.Find("Boton" + button).GetComponent<Button>().interactable;
-                Assert.Equal(fullGame == 1, Enabled(1));
-                Assert.Equal(fullGame == 1, Enabled(3));
-                Assert.False(Enabled(4));
+                for (int button = 1; button <= 10; button++) Assert.Equal(fullGame == 1 && button <= 3, Enabled(button));
                 Assert.Equal(fullGame == 0, Play.Find(panel).transform.Find("Upgrade").gameObject.activeSelf);
             }
     }

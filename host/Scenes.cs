@@ -70,7 +70,7 @@ public static class Scenes
         return zone;
     }
 
-    static void BuildCarSelect()
+    public static void BuildCarSelect()
     {
         var canvas = new GameObject("Canvas");
         canvas.AddComponent<AudioSource>();
@@ -87,7 +87,7 @@ public static class Scenes
         Zone("DetectorFrenada", "DetectorFrenada", 450);
     }
 
-    static GameObject ShownCar(int car)
+    public static GameObject ShownCar(int car)
     {
         var coche = new GameObject("COCHE");
         coche.AddComponent<AudioSource>();
@@ -106,7 +106,7 @@ public static class Scenes
         return coche;
     }
 
-    static void BuildMenu()
+    public static void BuildMenu()
     {
         var rateador = new GameObject("Rateador").AddComponent<Rateador>();
         rateador.PanelRate = Child(rateador.gameObject, "PanelRate");
@@ -121,7 +121,7 @@ public static class Scenes
         new GameObject("Canvas").AddComponent<BacktoMenu>();
     }
 
-    static void BuildLevelSelect()
+    public static void BuildLevelSelect()
     {
         var canvas = new GameObject("Canvas");
         canvas.AddComponent<AudioSource>();
@@ -162,7 +162,7 @@ public static class Scenes
         return panel;
     }
 
-    static void BuildTutoNew()
+    public static void BuildTutoNew()
     {
         BuildLevel();
         for (int i = 1; i <= 3; i++)
@@ -175,7 +175,7 @@ public static class Scenes
         }
     }
 
-    static void BuildLevel()
+    public static void BuildLevel()
     {
         var canvas = new GameObject("Canvas");
         canvas.AddComponent<AudioSource>();
@@ -229,7 +229,7 @@ public static class Scenes
         spawn.AddComponent<CreaCoches>().Derecha = true;
     }
 
-    static GameObject PackCoche(int car, GameObject exploded)
+    public static GameObject PackCoche(int car, GameObject exploded)
     {
         var pack = new GameObject("PackCoche");
         var coche = Child(pack, "COCHE");

@@ -241,12 +241,15 @@ public static class Scenes
         var front = Wheel(coche, "RuedaDel");
         front.AddComponent<RuedaDelScript1>().Pot4x4 = 1;
         Child(front, "NieveRuedaDel").AddComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
-        Child(front, "PolvoRuedaDel").AddComponent<SpriteRenderer>().gameObject.AddComponent<PolvoRuedas>();
+        var dirt = Child(front, "PolvoRuedaDel");
+        dirt.AddComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
+        dirt.AddComponent<PolvoRuedas>();
         var rear = Wheel(coche, "RuedaTras");
         var rearScript = rear.AddComponent<RuedaTrasScript>();
         rearScript.Pot = 2.5f;
         rearScript.Pot4x4 = 1.5f;
         var hood = Child(coche, "Capo");
+        hood.tag = "Capo";
         hood.AddComponent<Rigidbody2D>();
         hood.AddComponent<PolygonCollider2D>().enabled = false;
         hood.AddComponent<HingeJoint2D>();
@@ -277,6 +280,7 @@ public static class Scenes
         Child(coche, "Giro").AddComponent<ParticleSystem>();
         var windy = Child(coche, "Windy");
         windy.AddComponent<AudioSource>().volume = 0;
+        windy.GetComponent<AudioSource>().Play();
         windy.AddComponent<TrailRenderer>();
         Child(coche, "Windy2").AddComponent<TrailRenderer>();
         Child(coche, "CocheVuelca").AddComponent<ParticleSystem>();
@@ -294,7 +298,7 @@ public static class Scenes
     {
         var wheel = Child(coche, name);
         wheel.tag = "Rueda";
-        wheel.AddComponent<Rigidbody2D>();
+        coche.AddComponent<HingeJoint2D>().connectedBody = wheel.AddComponent<Rigidbody2D>();
         wheel.AddComponent<AudioSource>();
         wheel.AddComponent<Collider2D>();
         return wheel;

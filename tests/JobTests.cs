@@ -229,6 +229,11 @@ public class JobTests
         Play.Land();
         Assert.True(front.GetComponent<RuedaDelScript1>().TocoSuelo);
         Assert.True(Play.Get<Polvo>("PolvoDel").eh);
+        car.BroadcastMessage("PisoFreno");
+        Play.Run(0.06f);
+        Assert.True(front.GetComponent<Rigidbody2D>().freezeRotation);
+        Assert.Equal(0, front.GetComponent<Rigidbody2D>().angularVelocity);
+        car.BroadcastMessage("SueltoFreno");
         car.BroadcastMessage("PisadoAcel");
         Play.Run(0.2f);
         Assert.InRange(rear.GetComponent<Rigidbody2D>().angularVelocity, -2500, -1730);
@@ -365,7 +370,7 @@ public class JobTests
         Assert.True(coche.Volando);
         Assert.Equal(0, wind.volume);
         Play.Run(0.8f);
-        Assert.True(wind.volume > 0);
+        Assert.True(wind.isPlaying && wind.volume > 0);
         var length = trail.time;
         Assert.True(length > 0);
         Play.Land();
@@ -388,9 +393,7 @@ public class JobTests
         var coche = car.GetComponent<CocheScript>();
         var sound = car.GetComponent<AudioSource>();
         var hood = Play.Find("Capo");
-        var loosePart = new GameObject("Pieza") { tag = "Capo" };
-        loosePart.AddComponent<Collider2D>();
-        Scenes.Collide(car, loosePart, 4);
+        Scenes.Collide(car, hood, 4);
         Assert.Equal("GolpeCapo", sound.oneShotClip.name);
         Assert.Equal(2, sound.oneShotVolume);
         Assert.NotNull(Play.Find("Chispas(Clone)"));
@@ -419,11 +422,12 @@ public class JobTests
         Assert.Equal(7500, Play.Get<RuedaTrasScript>("RuedaTras").Pot4x4);
         Assert.Equal(5000, Play.Get<RuedaDelScript1>("RuedaDel").Pot4x4);
 
+        var front = Play.Find("RuedaDel");
         var rear = Play.Find("RuedaTras");
-        var joint = car.AddComponent<Joint2D>();
-        joint.connectedBody = rear.GetComponent<Rigidbody2D>();
-        car.SendMessage("OnJointBreak2D", joint);
+        foreach (var joint in car.GetComponents<HingeJoint2D>()) car.SendMessage("OnJointBreak2D", joint);
         Play.Run(0.02f);
+        Assert.Null(front.transform.parent);
+        Assert.Equal(new Vector2(5, 10), front.GetComponent<Rigidbody2D>().velocity);
         Assert.Null(rear.transform.parent);
         Assert.Equal(new Vector2(-5, 10), rear.GetComponent<Rigidbody2D>().velocity);
     }
@@ -745,10 +749,10 @@ public class JobTests
         Assert.True(pivot.GetComponent<AudioSource>().isPlaying);
         var tilted = Hazard<PivoteLevel19>();
         tilted.transform.Rotate(new Vector3(0, 0, -10));
-        Play.Run(0.02f);
+        Play.Run(0.04f);
         Assert.Equal(0, tilted.GetComponent<Rigidbody2D>().angularVelocity);
         tilted.transform.Rotate(new Vector3(0, 0, -10));
-        Play.Run(0.02f);
+        Play.Run(0.04f);
         Assert.True(tilted.GetComponent<Rigidbody2D>().angularVelocity > 0);
     }
 

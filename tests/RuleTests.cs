@@ -60,11 +60,11 @@ public class RuleTests
         car.BroadcastMessage("PisadoAcel");
         rear.angularVelocity = -1600;
         Play.Run(0.1f);
-        Assert.Equal(-2100, rear.angularVelocity, 1);
+        Assert.Equal(-2600, rear.angularVelocity, 1);
         Play.Get<c>("X4").Cambio();
         rear.angularVelocity = -800;
         Play.Run(0.1f);
-        Assert.Equal(-1100, rear.angularVelocity, 1);
+        Assert.Equal(-1400, rear.angularVelocity, 1);
     }
 
     [Fact]

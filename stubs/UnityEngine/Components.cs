@@ -103,6 +103,8 @@ namespace UnityEngine
         public bool simulated = true;
         float spin;
         bool frozen;
+        float torques;
+        Vector2 forces;
 
         public float angularVelocity
         {
@@ -120,9 +122,18 @@ namespace UnityEngine
             }
         }
 
-        public void AddTorque(float torque) => angularVelocity += torque / mass;
+        /// <summary>Torques and forces wait for the next physics step, which Engine.Step runs.</summary>
+        public void AddTorque(float torque) => torques += torque;
 
-        public void AddRelativeForce(Vector2 force) => velocity += force / mass;
+        public void AddRelativeForce(Vector2 force) => forces += force;
+
+        internal void PhysicsStep()
+        {
+            angularVelocity += torques / mass;
+            velocity += forces / mass;
+            torques = 0;
+            forces = default;
+        }
     }
 
     public class Collider2D : Behaviour { }

@@ -1,5 +1,6 @@
-// Not a Unity class: the stand-in's own engine loop. It steps frames (Start, Update, coroutines,
-// destroys, scene loads), presses keys, holds the Resources assets and the host's scene builders.
+// Not a Unity class: the stand-in's own engine loop. It steps frames (the bodies' pending forces,
+// Start, Update, coroutines, destroys, scene loads), presses keys, holds the Resources assets and
+// the host's scene builders.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -36,6 +37,7 @@ namespace UnityEngine
             Time.deltaTime = seconds * Time.timeScale;
             now += Time.deltaTime;
             frame++;
+            foreach (var body in objects.SelectMany(o => o.components).OfType<Rigidbody2D>()) body.PhysicsStep();
             var live = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
             foreach (var behaviour in live)
                 if (!behaviour.started && Running(behaviour))

@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -71,6 +72,8 @@ namespace UnityEngine
         {
             return components.Find(type.IsInstanceOfType);
         }
+
+        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
         public static GameObject Find(string name)
         {

@@ -28,6 +28,11 @@ public class Propulsor : MonoBehaviour
     
     public bool Max;
     
+    // The facing each button was pressed with, so its release stops the thruster it started.
+    public bool DerechaDel;
+    
+    public bool DerechaTras;
+    
     public void Start ()
     {
         EmpyFX = Resources.Load("EmpyGas") as AudioClip;
@@ -62,6 +67,7 @@ public class Propulsor : MonoBehaviour
     public void PulsoDel ()
     {
         var a = true;
+        DerechaDel = Derecha;
         // Pitch is set only on the front source, even when the rear thruster fires.
         PropulsorDel.GetComponent<AudioSource>().pitch = UnityEngine.Random.Range(0.7f,1.3f);
         // Max raises thrust from 10000 to 12000; Derecha decides which physical thruster counts as
@@ -75,6 +81,7 @@ public class Propulsor : MonoBehaviour
     public void PulsoTras ()
     {
         var a = true;
+        DerechaTras = Derecha;
         PropulsorDel.GetComponent<AudioSource>().pitch = UnityEngine.Random.Range(0.7f,1.3f);
         // The mirror of PulsoDel: facing right fires the rear thruster, facing left fires the
         // front one.
@@ -87,15 +94,15 @@ public class Propulsor : MonoBehaviour
     public void SueltoDel ()
     {
         var a = true;
-        // Releases the same thruster that PulsoDel started for the current facing.
-        if(Derecha == a){PropulsorDel.GetComponent<AudioSource>().Stop();PropulsorDel.GetComponent<ParticleSystem>().Stop();Pot = 0;};
-        if(!Derecha){PropulsorTras.GetComponent<AudioSource>().Stop();PropulsorTras.GetComponent<ParticleSystem>().Stop();Pot2 = 0;};
+        // Releases the same thruster that PulsoDel started, for the facing it was pressed with.
+        if(DerechaDel == a){PropulsorDel.GetComponent<AudioSource>().Stop();PropulsorDel.GetComponent<ParticleSystem>().Stop();Pot = 0;};
+        if(!DerechaDel){PropulsorTras.GetComponent<AudioSource>().Stop();PropulsorTras.GetComponent<ParticleSystem>().Stop();Pot2 = 0;};
     }
     
     public void SueltoTras ()
     {
         var a = true;
-        if(Derecha == a){PropulsorTras.GetComponent<AudioSource>().Stop();PropulsorTras.GetComponent<ParticleSystem>().Stop();Pot2 = 0;};
-        if(!Derecha){PropulsorDel.GetComponent<AudioSource>().Stop();PropulsorDel.GetComponent<ParticleSystem>().Stop();Pot = 0;};
+        if(DerechaTras == a){PropulsorTras.GetComponent<AudioSource>().Stop();PropulsorTras.GetComponent<ParticleSystem>().Stop();Pot2 = 0;};
+        if(!DerechaTras){PropulsorDel.GetComponent<AudioSource>().Stop();PropulsorDel.GetComponent<ParticleSystem>().Stop();Pot = 0;};
     }
 }

@@ -28,10 +28,9 @@ public class TerrenoCae : MonoBehaviour {
 
 
 		if(Cayendo == false){
-			// Set before the tag check, so the first contact of any tag uses up the fall.
-			Cayendo = true;
 
 			if(Coll.gameObject.tag=="Rueda" || Coll.gameObject.tag=="Coche"){
+				Cayendo = true;
 
 				GetComponent<Rigidbody2D>().isKinematic=false;
 

@@ -28,10 +28,9 @@ public class TerrenoCae2 : MonoBehaviour {
 		
 	
 
-		// Cayendo is set only after the first wait, so contacts during it replay sound and dust
-		// and start another coroutine.
 		if(Cayendo == false)
 		if(Coll.gameObject.tag=="Rueda" || Coll.gameObject.tag=="Coche"){
+			Cayendo = true;
 				
 
 			GetComponent<AudioSource>().PlayOneShot(StoneCrack,1);
@@ -41,8 +40,6 @@ public class TerrenoCae2 : MonoBehaviour {
 			yield return new WaitForSeconds(TiempoDesplome);
 
 			GetComponent<Rigidbody2D>().isKinematic=false;
-
-			Cayendo = true;
 
 			yield return new WaitForSeconds(TiempoDesplome);
 			GetComponent<Rigidbody2D>().gravityScale=1;

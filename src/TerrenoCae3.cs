@@ -30,10 +30,9 @@ public class TerrenoCae3 : MonoBehaviour {
 
 
 		if(Cayendo == false){
-			// Set before the tag check, so the first contact of any tag uses up the fall.
-			Cayendo = true;
 
 			if(Coll.gameObject.tag=="Rueda" || Coll.gameObject.tag=="Coche"){
+				Cayendo = true;
 
 				GetComponent<Rigidbody2D>().isKinematic=false;
 
@@ -64,7 +63,7 @@ public class TerrenoCae3 : MonoBehaviour {
 		}
 
 
-		// Also reached on the first call, since Cayendo was set just above.
+		// Once a car or wheel has started the fall, landing on terrain plays the stone sound.
 		if(Cayendo == true)
 		if(Coll.gameObject.tag=="Terreno"){
 		

@@ -586,7 +586,11 @@ public class JobTests
         thrusters.PulsoDel();
         Assert.Equal(12000, thrusters.Pot2);
         Assert.Equal(0, thrusters.Pot);
+        car.GetComponent<CocheScript>().Change();
+        Play.Run(0.02f);
         thrusters.SueltoDel();
+        Assert.Equal(0, thrusters.Pot2);
+        Assert.False(Play.Get<AudioSource>("PropulsorTras").isPlaying);
         var burst = Play.Get<ParticleSystem>("PropulsorTras");
         Play.Find("Canvas").SendMessage("AAATRAS");
         Assert.True(burst.isPlaying);

@@ -79,7 +79,7 @@ public static class Program
         coche.Change();
         Run(0.5f);
         Say("turn back", $"facing right {coche.Derecha}, scale x {car.transform.localScale.x}");
-        Find("X4").GetComponent<c>().Cambio();
+        Find("X4").GetComponent<BotonX4>().Cambio();
         Run(0.1f);
         Say("4x4", $"front X4 {front.GetComponent<RuedaDelScript1>().X4}, rear X4 {rear.GetComponent<RuedaTrasScript>().X4}, icon {Find("X4").GetComponent<Image>().sprite.name}");
         var thrusters = Find("Propulsor").GetComponent<Propulsor>();

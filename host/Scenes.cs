@@ -186,7 +186,7 @@ public static class Scenes
         canvas.AddComponent<CanvasPropul>();
         var mode = Child(canvas, "X4");
         mode.AddComponent<Image>();
-        var modeIcon = mode.AddComponent<c>();
+        var modeIcon = mode.AddComponent<BotonX4>();
         modeIcon.X2Sprite = new Sprite { name = "X2" };
         modeIcon.X4Sprite = new Sprite { name = "X4" };
         var steering = Child(canvas, "Volante");

@@ -238,7 +238,7 @@ public class JobTests
         Play.Run(0.2f);
         Assert.InRange(rear.GetComponent<Rigidbody2D>().angularVelocity, -2500, -1730);
         Assert.Equal(0, front.GetComponent<Rigidbody2D>().angularVelocity);
-        Play.Get<c>("X4").Cambio();
+        Play.Get<BotonX4>("X4").Cambio();
         car.GetComponent<CocheScript>().Change();
         Play.Run(0.1f);
         Assert.True(front.GetComponent<Rigidbody2D>().angularVelocity > 0);
@@ -320,7 +320,7 @@ public class JobTests
     public void FourByFourSwitchFlipsTheModeBothWheelsAndTheIcon()
     {
         Play.Level();
-        var mode = Play.Get<c>("X4");
+        var mode = Play.Get<BotonX4>("X4");
         mode.Cambio();
         Play.Run(0.02f);
         Assert.True(Play.Get<RuedaDelScript1>("RuedaDel").X4);

@@ -61,7 +61,7 @@ public class RuleTests
         rear.angularVelocity = -1600;
         Play.Run(0.1f);
         Assert.Equal(-2600, rear.angularVelocity, 1);
-        Play.Get<c>("X4").Cambio();
+        Play.Get<BotonX4>("X4").Cambio();
         rear.angularVelocity = -800;
         Play.Run(0.1f);
         Assert.Equal(-1400, rear.angularVelocity, 1);

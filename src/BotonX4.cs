@@ -4,7 +4,7 @@ using UnityEngine.UI;
 /// <summary>
 /// Shows the drive mode on this Image and pushes the X4 flag to both wheel scripts when toggled.
 /// </summary>
-public class c : MonoBehaviour
+public class BotonX4 : MonoBehaviour
 {
 
     public bool MarchaX4;

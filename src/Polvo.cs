@@ -8,7 +8,7 @@ public class Polvo : MonoBehaviour {
 	public float Vol = 0.5f;
 
 	public bool Snow;
-	public bool eh;
+	public bool Tierra;
 
 	public Material SnowMat;
 	public Material PolvoMat;
@@ -48,11 +48,11 @@ public class Polvo : MonoBehaviour {
 
 		/*Melted Out particles and dust particles*/
 
-		if(Snow == true && eh==false){
+		if(Snow == true && Tierra==false){
 
 			GetComponent<ParticleSystem> ().GetComponent<Renderer>().material = SnowMat;
 
-		} else if(eh == true && Snow==false){
+		} else if(Tierra == true && Snow==false){
 		
 			GetComponent<ParticleSystem> ().GetComponent<Renderer>().material = PolvoMat;
 

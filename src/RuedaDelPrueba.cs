@@ -222,7 +222,7 @@ public class RuedaDelPrueba : MonoBehaviour {
 			TocoSuelo = true;
 
 			PolvoDel.GetComponent<Polvo> ().Snow = false;
-			PolvoDel.GetComponent<Polvo> ().eh = true;
+			PolvoDel.GetComponent<Polvo> ().Tierra = true;
 
 			PolvoDel2.GetComponent<Polvo2> ().Snow = false;
 			PolvoDel2.GetComponent<Polvo2> ().Polvo = true;
@@ -235,7 +235,7 @@ public class RuedaDelPrueba : MonoBehaviour {
 			TocoSuelo = true;
 
 			PolvoDel.GetComponent<Polvo> ().Snow = true;
-			PolvoDel.GetComponent<Polvo> ().eh = false;
+			PolvoDel.GetComponent<Polvo> ().Tierra = false;
 
 			PolvoDel2.GetComponent<Polvo2> ().Snow = true;
 			PolvoDel2.GetComponent<Polvo2> ().Polvo = false;

@@ -132,7 +132,7 @@ public class RuedaDelScript1 : MonoBehaviour
         {
             TocoSuelo = true;
             PolvoDel.GetComponent<Polvo>().Snow = false;
-            PolvoDel.GetComponent<Polvo>().eh = true;
+            PolvoDel.GetComponent<Polvo>().Tierra = true;
             PolvoDel2.GetComponent<Polvo2>().Snow = false;
             PolvoDel2.GetComponent<Polvo2>().Polvo = true;
         }
@@ -140,7 +140,7 @@ public class RuedaDelScript1 : MonoBehaviour
         {
             TocoSuelo = true;
             PolvoDel.GetComponent<Polvo>().Snow = true;
-            PolvoDel.GetComponent<Polvo>().eh = false;
+            PolvoDel.GetComponent<Polvo>().Tierra = false;
             PolvoDel2.GetComponent<Polvo2>().Snow = true;
             PolvoDel2.GetComponent<Polvo2>().Polvo = false;
         }
@@ -148,7 +148,7 @@ public class RuedaDelScript1 : MonoBehaviour
         {
             TocoSuelo = true;
             PolvoDel.GetComponent<Polvo>().Snow = true;
-            PolvoDel.GetComponent<Polvo>().eh = false;
+            PolvoDel.GetComponent<Polvo>().Tierra = false;
             PolvoDel2.GetComponent<Polvo2>().Snow = true;
             PolvoDel2.GetComponent<Polvo2>().Polvo = false;
         }
@@ -156,7 +156,7 @@ public class RuedaDelScript1 : MonoBehaviour
         {
             TocoSuelo = true;
             PolvoDel.GetComponent<Polvo>().Snow = false;
-            PolvoDel.GetComponent<Polvo>().eh = false;
+            PolvoDel.GetComponent<Polvo>().Tierra = false;
             PolvoDel2.GetComponent<Polvo2>().Snow = false;
             PolvoDel2.GetComponent<Polvo2>().Polvo = false;
         }

@@ -238,7 +238,7 @@ public class RuedaTrasScript : MonoBehaviour {
 			TocoSuelo = true;
 			
 			PolvoTras.GetComponent<Polvo> ().Snow = false;
-			PolvoTras.GetComponent<Polvo> ().eh = true;
+			PolvoTras.GetComponent<Polvo> ().Tierra = true;
 			
 			PolvoTras2.GetComponent<Polvo2> ().Snow = false;
 			PolvoTras2.GetComponent<Polvo2> ().Polvo = true;
@@ -252,7 +252,7 @@ public class RuedaTrasScript : MonoBehaviour {
 			TocoSuelo = true;
 			
 			PolvoTras.GetComponent<Polvo> ().Snow = true;
-			PolvoTras.GetComponent<Polvo> ().eh = false;
+			PolvoTras.GetComponent<Polvo> ().Tierra = false;
 			
 			PolvoTras2.GetComponent<Polvo2> ().Snow = true;
 			PolvoTras2.GetComponent<Polvo2> ().Polvo = false;

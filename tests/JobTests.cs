@@ -228,7 +228,7 @@ public class JobTests
         var rear = Play.Find("RuedaTras");
         Play.Land();
         Assert.True(front.GetComponent<RuedaDelScript1>().TocoSuelo);
-        Assert.True(Play.Get<Polvo>("PolvoDel").eh);
+        Assert.True(Play.Get<Polvo>("PolvoDel").Tierra);
         car.BroadcastMessage("PisoFreno");
         Play.Run(0.06f);
         Assert.True(front.GetComponent<Rigidbody2D>().freezeRotation);
@@ -257,7 +257,7 @@ public class JobTests
         Assert.False(rear.GetComponent<RuedaTrasScript>().TocoSuelo);
         Scenes.Collide(front, Play.Find("TerrenoIce"));
         Assert.True(front.GetComponent<RuedaDelScript1>().TocoSuelo);
-        Assert.False(Play.Get<Polvo>("PolvoDel").eh || Play.Get<Polvo>("PolvoDel").Snow);
+        Assert.False(Play.Get<Polvo>("PolvoDel").Tierra || Play.Get<Polvo>("PolvoDel").Snow);
         Scenes.Collide(front, Play.Find("TerrenoIce"), 1, "OnCollisionExit2D");
         Assert.False(front.GetComponent<RuedaDelScript1>().TocoSuelo);
 

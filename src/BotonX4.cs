@@ -26,17 +26,15 @@ public class BotonX4 : MonoBehaviour
     // Update is called once per frame
     void Update ()
     {
-        bool QuieroX4 = true;
 
 	    // The sprite is re-applied every frame from MarchaX4, so changing the flag alone updates
 	    // the icon.
 	    if (MarchaX4 == false) GetComponent<Image>().sprite = X2Sprite;
-	    if (MarchaX4 == QuieroX4) GetComponent<Image>().sprite = X4Sprite;
+	    if (MarchaX4 == true) GetComponent<Image>().sprite = X4Sprite;
     }
 
     public void Cambio ()
     {
-        bool QuieroX4 = true;
 
         // Each call flips the mode; the front and rear wheel flags are always set together with
         // MarchaX4.
@@ -47,7 +45,7 @@ public class BotonX4 : MonoBehaviour
             RuedaTras.GetComponent<RuedaTrasScript>().X4 = true;
         }
 
-        else if (MarchaX4 == QuieroX4)
+        else if (MarchaX4 == true)
         {
             MarchaX4 = false;
             RuedaDel.GetComponent<RuedaDelScript1>().X4 = false;

@@ -84,13 +84,12 @@ public class CanvasCarSelect : MonoBehaviour
     /// </summary>
     public void Mas()
     {
-        bool QuieroPulsar = true;
 
         GetComponent<AudioSource>().PlayOneShot(Sonido2, 1f);
 
 	    // Each branch clears PuedoPulsar before spawning, so a second press is ignored until it is
 	    // set to true again.
-	    if (CocheSeleccionado == 1 && PuedoPulsar == QuieroPulsar)
+	    if (CocheSeleccionado == 1 && PuedoPulsar == true)
 	    {
             PuedoPulsar = false;
 
@@ -99,7 +98,7 @@ public class CanvasCarSelect : MonoBehaviour
 		    CreaCoche();
 	    }
 	
-	    else if (CocheSeleccionado == 2 && PuedoPulsar == QuieroPulsar)
+	    else if (CocheSeleccionado == 2 && PuedoPulsar == true)
 	    {
             PuedoPulsar = false;
 
@@ -108,7 +107,7 @@ public class CanvasCarSelect : MonoBehaviour
 		    CreaCoche();
 	    }
 	
-	    else if (CocheSeleccionado == 3 && PuedoPulsar == QuieroPulsar)
+	    else if (CocheSeleccionado == 3 && PuedoPulsar == true)
 	    {
             PuedoPulsar = false;
 
@@ -117,7 +116,7 @@ public class CanvasCarSelect : MonoBehaviour
 		    CreaCoche();
 	    }
 	
-	    else if (CocheSeleccionado == 4 && PuedoPulsar == QuieroPulsar) 
+	    else if (CocheSeleccionado == 4 && PuedoPulsar == true) 
 	    {
             PuedoPulsar = false;
 
@@ -126,7 +125,7 @@ public class CanvasCarSelect : MonoBehaviour
 		    CreaCoche();
 	    }
 	
-	    else if (CocheSeleccionado == 5 && PuedoPulsar == QuieroPulsar) 
+	    else if (CocheSeleccionado == 5 && PuedoPulsar == true) 
 	    {
             PuedoPulsar = false;
 
@@ -135,7 +134,7 @@ public class CanvasCarSelect : MonoBehaviour
 		    CreaCoche();
 	    }
 	
-	    else if (CocheSeleccionado == 6 && PuedoPulsar == QuieroPulsar) 
+	    else if (CocheSeleccionado == 6 && PuedoPulsar == true) 
 	    {
             PuedoPulsar = false;
 
@@ -144,7 +143,7 @@ public class CanvasCarSelect : MonoBehaviour
 		    CreaCoche();
 	    }
 	
-	    else if (CocheSeleccionado == 7 && PuedoPulsar == QuieroPulsar) 
+	    else if (CocheSeleccionado == 7 && PuedoPulsar == true) 
 	    {
             PuedoPulsar = false;
 
@@ -160,11 +159,10 @@ public class CanvasCarSelect : MonoBehaviour
     /// </summary>
     public void Menos()
     {
-        bool QuieroPulsar = true;
 
         GetComponent<AudioSource>().PlayOneShot(Sonido2, 1f);
 
-	    if (CocheSeleccionado == 1 && PuedoPulsar == QuieroPulsar)
+	    if (CocheSeleccionado == 1 && PuedoPulsar == true)
 	    {
             PuedoPulsar = false;
 
@@ -173,7 +171,7 @@ public class CanvasCarSelect : MonoBehaviour
 		    CreaCoche();
 	    }
 	
-	    else if (CocheSeleccionado == 2 && PuedoPulsar == QuieroPulsar)
+	    else if (CocheSeleccionado == 2 && PuedoPulsar == true)
 	    {
             PuedoPulsar = false;
 
@@ -182,7 +180,7 @@ public class CanvasCarSelect : MonoBehaviour
 		    CreaCoche();
 	    }
 	
-	    else if (CocheSeleccionado == 3 && PuedoPulsar == QuieroPulsar)
+	    else if (CocheSeleccionado == 3 && PuedoPulsar == true)
 	    {
             PuedoPulsar = false;
 
@@ -191,7 +189,7 @@ public class CanvasCarSelect : MonoBehaviour
 		    CreaCoche();
 	    }
 	
-	    else if (CocheSeleccionado == 4 && PuedoPulsar == QuieroPulsar)
+	    else if (CocheSeleccionado == 4 && PuedoPulsar == true)
 	    {
             PuedoPulsar = false;
 
@@ -200,7 +198,7 @@ public class CanvasCarSelect : MonoBehaviour
 		    CreaCoche();
 	    }
 	
-	    else if (CocheSeleccionado == 5 && PuedoPulsar == QuieroPulsar) 
+	    else if (CocheSeleccionado == 5 && PuedoPulsar == true) 
 	    {
             PuedoPulsar = false;
 
@@ -209,7 +207,7 @@ public class CanvasCarSelect : MonoBehaviour
 		    CreaCoche();
 	    }
 	
-	    else if (CocheSeleccionado == 6 && PuedoPulsar == QuieroPulsar) 
+	    else if (CocheSeleccionado == 6 && PuedoPulsar == true) 
 	    {
             PuedoPulsar = false;
 
@@ -218,7 +216,7 @@ public class CanvasCarSelect : MonoBehaviour
 		    CreaCoche();
 	    }
 	
-	    else if (CocheSeleccionado == 7 && PuedoPulsar == QuieroPulsar) 
+	    else if (CocheSeleccionado == 7 && PuedoPulsar == true) 
 	    {
             PuedoPulsar = false;
 

@@ -30,9 +30,8 @@ public class CanvasPropul : MonoBehaviour
     /// </summary>
     public IEnumerator AAAADel()
     {
-        bool QuierePulsar = true;
 
-	    if(PuedoDel == QuierePulsar) 
+	    if(PuedoDel == true) 
 	    {
 		    PuedoDel = false;
 		    PropulsorDel.GetComponent<ParticleSystem>().Play();
@@ -48,9 +47,8 @@ public class CanvasPropul : MonoBehaviour
     /// </summary>
     public IEnumerator AAATRAS()
     {
-        bool QuierePulsar = true;
 
-        if (PuedoTras == QuierePulsar)
+        if (PuedoTras == true)
         {
             PuedoTras = false;
             PropulsorTras.GetComponent<ParticleSystem>().Play();

@@ -26,7 +26,7 @@ public class Capo : MonoBehaviour
         foreach (ContactPoint2D contacto in Coll.contacts)
         {
             // One spark is created at every contact point of the collision.
-            GameObject chispa = (GameObject)Instantiate(this.Chispas, contacto.point, Quaternion.identity);
+            Instantiate(this.Chispas, contacto.point, Quaternion.identity);
         }
     }
 

@@ -36,9 +36,8 @@ public class ChaeckPont : MonoBehaviour
     /// </summary>
     public IEnumerator OnTriggerEnter2D(Collider2D Coll)
     {
-        bool QuieroActivo = true;
 
-        if (Coll.gameObject.tag == "Coche" && Activo == QuieroActivo)
+        if (Coll.gameObject.tag == "Coche" && Activo == true)
         {
             Activo = false;
             GetComponent<Animator>().SetBool("Ok", true);

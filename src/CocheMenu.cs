@@ -18,16 +18,12 @@ public class CocheMenu : MonoBehaviour
     /// </summary>
     void OnTriggerEnter2D(Collider2D Coll)
     {
-        int Velocidad0 = 0;
-
         Vector2 Vel0X = GetComponent<Rigidbody2D>().velocity;
-        Vel0X.x = Velocidad0;
+        Vel0X.x = 0;
         GetComponent<Rigidbody2D>().velocity = Vel0X;
 
-        int Velocidad0Y = 0;
-
         Vector2 Vel0Y = GetComponent<Rigidbody2D>().velocity;
-        Vel0Y.y = Velocidad0Y;
+        Vel0Y.y = 0;
         GetComponent<Rigidbody2D>().velocity = Vel0Y;
 
         GetComponent<Rigidbody2D>().isKinematic = true;

@@ -113,7 +113,7 @@ public class CocheScript : UnityEngine.MonoBehaviour
 		this.GolpeCapo = UnityEngine.Resources.Load("GolpeCapo") as UnityEngine.AudioClip;
 		this.PauseFX = UnityEngine.Resources.Load("load") as UnityEngine.AudioClip;
 		this.SonidoMotor = UnityEngine.GameObject.Find("SonidoMotor");
-		this.anim = (UnityEngine.Animator)this.GetComponent(typeof(UnityEngine.Animator));
+		this.anim = this.GetComponent<UnityEngine.Animator>();
 		// From level 31 on, a higher angular drag makes the body resist spinning in the air.
 		if (UnityEngine.PlayerPrefs.GetInt("Level") >= 31)
 		{
@@ -123,7 +123,6 @@ public class CocheScript : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool esVerdad = true;
 		// Airborne only when both wheels and the body itself are off the ground, so a car resting
 		// on its roof or side does not count as flying.
 		if (this.RuedaDel.GetComponent<RuedaDelScript1>().TocoSuelo == false && this.RuedaTras.GetComponent<RuedaTrasScript>().TocoSuelo == false && this.TocoSuelo == false)
@@ -134,7 +133,7 @@ public class CocheScript : UnityEngine.MonoBehaviour
 		{
 			this.Volando = false;
 		}
-		if (this.Volando == esVerdad)
+		if (this.Volando == true)
 		{
 			// VolandoLoad rises 10 per second, so the wind starts only after about 0.3 s of
 			// airtime (the threshold of 3).
@@ -205,13 +204,12 @@ public class CocheScript : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void Change()
 	{
-		bool esVerdad = true;
 		if (!this.DetectorVuelco.GetComponent<DetectorTecho>().Volcado && !this.Terminado)
 		{
 			this.RuedaTras.GetComponent<RuedaTrasScript>().Change();
 			this.RuedaDel.GetComponent<RuedaDelScript1>().Change();
 			this.GiroAnim.GetComponent<UnityEngine.ParticleSystem>().Play();
-			if (this.Derecha == esVerdad)
+			if (this.Derecha == true)
 			{
 				this.Derecha = false;
 				// Mirroring by a negative X scale flips the sprite and every child, wheels and
@@ -271,7 +269,6 @@ public class CocheScript : UnityEngine.MonoBehaviour
 
 	public virtual System.Collections.IEnumerator OnCollisionEnter2D(UnityEngine.Collision2D Coll)
 	{
-		bool esVerdad = true;
 		if (Coll.gameObject.tag == "Terreno" || Coll.gameObject.tag == "Snow" || Coll.gameObject.tag == "SnowPiedra")
 		{
 			this.TocoSuelo = true;
@@ -291,13 +288,9 @@ public class CocheScript : UnityEngine.MonoBehaviour
 		// Hay hits make no sparks; every other hit spawns one spark prefab at each contact point.
 		if (Coll.gameObject.tag != "Heno")
 		{
-			int i = 0;
-			UnityEngine.ContactPoint2D[] contacts = Coll.contacts;
-			int total = contacts.Length;
-			for (; i < total; i++)
+			foreach (UnityEngine.ContactPoint2D cp in Coll.contacts)
 			{
-				UnityEngine.ContactPoint2D cp = contacts[i];
-				UnityEngine.GameObject Hit = UnityEngine.Object.Instantiate(this.Chispas, cp.point, UnityEngine.Quaternion.identity);
+				UnityEngine.Object.Instantiate(this.Chispas, cp.point, UnityEngine.Quaternion.identity);
 			}
 		}
 		// Only impacts faster than 10 units per second damage the hood, and rocks never do.
@@ -312,7 +305,7 @@ public class CocheScript : UnityEngine.MonoBehaviour
 			this.Capo.GetComponent<UnityEngine.HingeJoint2D>().enabled = true;
 			// CapoAbierto is false at first: the first hard hit only loosens the hood and starts a
 			// two-second timer, and a hard hit after that knocks it off.
-			if (this.CapoAbierto == esVerdad)
+			if (this.CapoAbierto == true)
 			{
 				this.Motor.GetComponent<UnityEngine.ParticleSystem>().Play();
 				this.SonidoMotor.GetComponent<SonidoMotor>().CambiaSonido();

@@ -40,21 +40,18 @@ public class CocheSelect : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool esVerdad = true;
-		float velMax;
 		UnityEngine.Vector2 vel;
 		// Above 7 units per second the X speed is held at 7.
 		if (!(this.GetComponent<UnityEngine.Rigidbody2D>().velocity.x <= 7))
 		{
-			velMax = 7;
 			vel = this.GetComponent<UnityEngine.Rigidbody2D>().velocity;
-			vel.x = velMax;
+			vel.x = 7;
 			this.GetComponent<UnityEngine.Rigidbody2D>().velocity = vel;
 		}
 		// Only a car that has already reached the brake marker reacts to SeVa. Clearing SeVa stops
 		// the request from repeating, and the car is destroyed two seconds later so it can drive
 		// off first.
-		if (UnityEngine.PlayerPrefs.GetInt("SeVa") == 1 && this.YaVisto == esVerdad)
+		if (UnityEngine.PlayerPrefs.GetInt("SeVa") == 1 && this.YaVisto == true)
 		{
 			UnityEngine.PlayerPrefs.SetInt("SeVa", 0);
 			this.RuedaDel.gameObject.GetComponent<RuedasCarSelect>().Freno = false;

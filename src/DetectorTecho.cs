@@ -64,10 +64,9 @@ public class DetectorTecho : UnityEngine.MonoBehaviour
 
 	public virtual System.Collections.IEnumerator ActivaReset()
 	{
-		bool esVerdad = true;
 		// The prompt appears only if the roof is still touching after 4 s.
 		yield return new UnityEngine.WaitForSeconds(4);
-		if (this.Volcado == esVerdad)
+		if (this.Volcado == true)
 		{
 			this.MyCanvas.GetComponent<UnityEngine.Animator>().SetBool("Reset", true);
 		}

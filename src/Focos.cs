@@ -16,10 +16,9 @@ public class Focos : MonoBehaviour
     
     public void Update ()
     {
-        var a = true;
         // Looks up CocheScript every frame, so it follows EnCueva as soon as the car enters or
         // leaves a cave.
         if(!Coche.GetComponent<CocheScript>().EnCueva){Halo2.enabled = false;}
-        if(Coche.GetComponent<CocheScript>().EnCueva == a){Halo2.enabled = true;};  
+        if(Coche.GetComponent<CocheScript>().EnCueva == true){Halo2.enabled = true;};  
     }
 }

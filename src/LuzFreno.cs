@@ -14,9 +14,8 @@ public class LuzFreno : MonoBehaviour
     
     public void Update ()
     {
-        var a = true;
         // The halo simply mirrors Freno each frame.
         if(!Freno){Halo2.enabled = false;};
-        if(Freno == a){Halo2.enabled = true;};  
+        if(Freno == true){Halo2.enabled = true;};  
     }
 }

@@ -66,43 +66,39 @@ public class Propulsor : MonoBehaviour
     
     public void PulsoDel ()
     {
-        var a = true;
         DerechaDel = Derecha;
         // Pitch is set only on the front source, even when the rear thruster fires.
         PropulsorDel.GetComponent<AudioSource>().pitch = UnityEngine.Random.Range(0.7f,1.3f);
         // Max raises thrust from 10000 to 12000; Derecha decides which physical thruster counts as
         // front.
-        if(Max == a){if(Derecha == a){PropulsorDel.GetComponent<AudioSource>().Play();Pot = 12000;PropulsorDel.GetComponent<ParticleSystem>().Play();};
+        if(Max == true){if(Derecha == true){PropulsorDel.GetComponent<AudioSource>().Play();Pot = 12000;PropulsorDel.GetComponent<ParticleSystem>().Play();};
         if(!Derecha){PropulsorTras.GetComponent<AudioSource>().Play();Pot2 = 12000;PropulsorTras.GetComponent<ParticleSystem>().Play();;};};
-        if(!Max){if(Derecha == a){PropulsorDel.GetComponent<AudioSource>().Play();Pot = 10000;PropulsorDel.GetComponent<ParticleSystem>().Play();};
+        if(!Max){if(Derecha == true){PropulsorDel.GetComponent<AudioSource>().Play();Pot = 10000;PropulsorDel.GetComponent<ParticleSystem>().Play();};
         if(!Derecha){PropulsorTras.GetComponent<AudioSource>().Play();Pot2 = 10000;PropulsorTras.GetComponent<ParticleSystem>().Play();;};};
     }
     
     public void PulsoTras ()
     {
-        var a = true;
         DerechaTras = Derecha;
         PropulsorDel.GetComponent<AudioSource>().pitch = UnityEngine.Random.Range(0.7f,1.3f);
         // The mirror of PulsoDel: facing right fires the rear thruster, facing left fires the
         // front one.
-        if(Max == a){if(Derecha == a){PropulsorTras.GetComponent<AudioSource>().Play();Pot2 = 12000;PropulsorTras.GetComponent<ParticleSystem>().Play();};
+        if(Max == true){if(Derecha == true){PropulsorTras.GetComponent<AudioSource>().Play();Pot2 = 12000;PropulsorTras.GetComponent<ParticleSystem>().Play();};
         if(!Derecha){PropulsorDel.GetComponent<AudioSource>().Play();Pot = 12000;PropulsorDel.GetComponent<ParticleSystem>().Play();;};};
-        if(!Max){if(Derecha == a){PropulsorTras.GetComponent<AudioSource>().Play();Pot2 = 10000;PropulsorTras.GetComponent<ParticleSystem>().Play();};
+        if(!Max){if(Derecha == true){PropulsorTras.GetComponent<AudioSource>().Play();Pot2 = 10000;PropulsorTras.GetComponent<ParticleSystem>().Play();};
         if(!Derecha){PropulsorDel.GetComponent<AudioSource>().Play();Pot = 10000;PropulsorDel.GetComponent<ParticleSystem>().Play();;};};
     }
     
     public void SueltoDel ()
     {
-        var a = true;
         // Releases the same thruster that PulsoDel started, for the facing it was pressed with.
-        if(DerechaDel == a){PropulsorDel.GetComponent<AudioSource>().Stop();PropulsorDel.GetComponent<ParticleSystem>().Stop();Pot = 0;};
+        if(DerechaDel == true){PropulsorDel.GetComponent<AudioSource>().Stop();PropulsorDel.GetComponent<ParticleSystem>().Stop();Pot = 0;};
         if(!DerechaDel){PropulsorTras.GetComponent<AudioSource>().Stop();PropulsorTras.GetComponent<ParticleSystem>().Stop();Pot2 = 0;};
     }
     
     public void SueltoTras ()
     {
-        var a = true;
-        if(DerechaTras == a){PropulsorTras.GetComponent<AudioSource>().Stop();PropulsorTras.GetComponent<ParticleSystem>().Stop();Pot2 = 0;};
+        if(DerechaTras == true){PropulsorTras.GetComponent<AudioSource>().Stop();PropulsorTras.GetComponent<ParticleSystem>().Stop();Pot2 = 0;};
         if(!DerechaTras){PropulsorDel.GetComponent<AudioSource>().Stop();PropulsorDel.GetComponent<ParticleSystem>().Stop();Pot = 0;};
     }
 }

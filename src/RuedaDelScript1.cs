@@ -69,29 +69,28 @@ public class RuedaDelScript1 : MonoBehaviour
     
     public void Update ()
     {
-        var a = true;
         // Runs once per break: detaches the wheel from the car and kicks it by +5 on x and +10 on
         // y.
-        if(Rota == a && !Lanzada){{GetComponent<AudioSource>().PlayOneShot(RuedaRotaFX, 1);Lanzada = true;gameObject.transform.parent = null;var velocidadX = GetComponent<Rigidbody2D>().velocity.x + 5;var velocidad = GetComponent<Rigidbody2D>().velocity;velocidad.x = velocidadX;GetComponent<Rigidbody2D>().velocity = velocidad;var velocidadY = GetComponent<Rigidbody2D>().velocity.y + 10;var velocidad2 = GetComponent<Rigidbody2D>().velocity;velocidad2.y = velocidadY;GetComponent<Rigidbody2D>().velocity = velocidad2;}};
+        if(Rota == true && !Lanzada){{GetComponent<AudioSource>().PlayOneShot(RuedaRotaFX, 1);Lanzada = true;gameObject.transform.parent = null;var velocidad = GetComponent<Rigidbody2D>().velocity;velocidad.x += 5;GetComponent<Rigidbody2D>().velocity = velocidad;var velocidad2 = GetComponent<Rigidbody2D>().velocity;velocidad2.y += 10;GetComponent<Rigidbody2D>().velocity = velocidad2;}};
         // The skid needs ground contact, the car's skid flag, a wheel stopped dead and the brake
         // held. The dust stops only when the suspension detector is idle.
-        if(TocoSuelo == a && Coche.GetComponent<CocheScript>().VelDerrape == a && GetComponent<Rigidbody2D>().angularVelocity == 0 && Freno == a){PolvoDel.GetComponent<Polvo>().Suena();PolvoDel.GetComponent<ParticleSystem>().Play();}else if(!DetectorSuspension.GetComponent<Detectorsuspension>().Usando)PolvoDel.GetComponent<ParticleSystem>().Stop();
+        if(TocoSuelo == true && Coche.GetComponent<CocheScript>().VelDerrape == true && GetComponent<Rigidbody2D>().angularVelocity == 0 && Freno == true){PolvoDel.GetComponent<Polvo>().Suena();PolvoDel.GetComponent<ParticleSystem>().Play();}else if(!DetectorSuspension.GetComponent<Detectorsuspension>().Usando)PolvoDel.GetComponent<ParticleSystem>().Stop();
         // Counts as a wheelie when facing right, grounded, spinning slower than 600 in the driving
         // direction and the car barely moving forward (x under 2).
-        if(Coche.GetComponent<CocheScript>().Derecha == a  && TocoSuelo == a && GetComponent<Rigidbody2D>().angularVelocity >= -600 && Coche.GetComponent<Rigidbody2D>().velocity.x < 2){HaciendoRueda = true;}else HaciendoRueda = false;
+        if(Coche.GetComponent<CocheScript>().Derecha == true  && TocoSuelo == true && GetComponent<Rigidbody2D>().angularVelocity >= -600 && Coche.GetComponent<Rigidbody2D>().velocity.x < 2){HaciendoRueda = true;}else HaciendoRueda = false;
         // Mirror of the wheelie check for facing left, with signs reversed.
-        if(!Coche.GetComponent<CocheScript>().Derecha  && TocoSuelo == a && GetComponent<Rigidbody2D>().angularVelocity <= 600 && Coche.GetComponent<Rigidbody2D>().velocity.x > -2){HaciendoRueda2 = true;}else HaciendoRueda2 = false;
+        if(!Coche.GetComponent<CocheScript>().Derecha  && TocoSuelo == true && GetComponent<Rigidbody2D>().angularVelocity <= 600 && Coche.GetComponent<Rigidbody2D>().velocity.x > -2){HaciendoRueda2 = true;}else HaciendoRueda2 = false;
         // Negative torque drives the wheel for facing right. Torque stops above 830 degrees per
         // second, or once the wheel has broken or the level is finished.
-        if(Acelero == a && Derecha == a && X4 == a && !TorqueMax && !Rota && !Terminado)GetComponent<Rigidbody2D>().AddTorque(-Pot4x4*Time.deltaTime);
-        if(Acelero == a && !Derecha && X4 == a && !TorqueMax && !Rota && !Terminado)GetComponent<Rigidbody2D>().AddTorque(Pot4x4*Time.deltaTime);
+        if(Acelero == true && Derecha == true && X4 == true && !TorqueMax && !Rota && !Terminado)GetComponent<Rigidbody2D>().AddTorque(-Pot4x4*Time.deltaTime);
+        if(Acelero == true && !Derecha && X4 == true && !TorqueMax && !Rota && !Terminado)GetComponent<Rigidbody2D>().AddTorque(Pot4x4*Time.deltaTime);
         // TorqueMax is computed after the torque is applied, so the cap acts one frame late.
         if(GetComponent<Rigidbody2D>().angularVelocity > 830 || GetComponent<Rigidbody2D>().angularVelocity < -830)TorqueMax = true; else TorqueMax = false;
         // Braking pushes torque against travel and freezes rotation once the wheel has stopped or
         // reversed. When facing left the torque applies even off the ground.
-        if(Freno == a){if(Derecha == a && TocoSuelo == a){GetComponent<Rigidbody2D>().AddTorque(20000*Time.deltaTime);if(GetComponent<Rigidbody2D>().angularVelocity <= 0){GetComponent<Rigidbody2D>().freezeRotation = true;};};
+        if(Freno == true){if(Derecha == true && TocoSuelo == true){GetComponent<Rigidbody2D>().AddTorque(20000*Time.deltaTime);if(GetComponent<Rigidbody2D>().angularVelocity <= 0){GetComponent<Rigidbody2D>().freezeRotation = true;};};
         // Releasing the brake always unfreezes the wheel.
-        if(!Derecha){GetComponent<Rigidbody2D>().AddTorque(-20000*Time.deltaTime);if(GetComponent<Rigidbody2D>().angularVelocity >= 0 && TocoSuelo == a){GetComponent<Rigidbody2D>().freezeRotation = true;};};}else GetComponent<Rigidbody2D>().freezeRotation = false;
+        if(!Derecha){GetComponent<Rigidbody2D>().AddTorque(-20000*Time.deltaTime);if(GetComponent<Rigidbody2D>().angularVelocity >= 0 && TocoSuelo == true){GetComponent<Rigidbody2D>().freezeRotation = true;};};}else GetComponent<Rigidbody2D>().freezeRotation = false;
     }
     
     public void PisadoAcel ()
@@ -120,9 +119,8 @@ public class RuedaDelScript1 : MonoBehaviour
     
     public void Change ()
     {
-        var a = true;
         // Toggles the facing direction.
-        if(Derecha == a){Derecha = false;}else if(!Derecha){Derecha = true;};     
+        if(Derecha == true){Derecha = false;}else if(!Derecha){Derecha = true;};     
     }
     
     public void OnCollisionEnter2D (Collision2D Coll)
@@ -178,33 +176,30 @@ public class RuedaDelScript1 : MonoBehaviour
             // degrees per second, and are clamped to 1.
             if(GetComponent<Rigidbody2D>().angularVelocity > 100 || GetComponent<Rigidbody2D>().angularVelocity < -100)
             {
-                var alphaNieve = NieveRuedaDel.GetComponent<SpriteRenderer>().color.a + 0.5f*Time.deltaTime;
                 var colorNieve = NieveRuedaDel.GetComponent<SpriteRenderer>().color;
-                colorNieve.a = alphaNieve;
+                colorNieve.a += 0.5f*Time.deltaTime;
                 NieveRuedaDel.GetComponent<SpriteRenderer>().color = colorNieve;
-                if(NieveRuedaDel.GetComponent<SpriteRenderer>().color.a > 1){var alphaMaxNieve = 1;var colorMaxNieve = NieveRuedaDel.GetComponent<SpriteRenderer>().color;colorMaxNieve.a = alphaMaxNieve;NieveRuedaDel.GetComponent<SpriteRenderer>().color = colorMaxNieve;};
+                if(NieveRuedaDel.GetComponent<SpriteRenderer>().color.a > 1){var colorMaxNieve = NieveRuedaDel.GetComponent<SpriteRenderer>().color;colorMaxNieve.a = 1;NieveRuedaDel.GetComponent<SpriteRenderer>().color = colorMaxNieve;};
             }
         }else{
             // On any other surface the snow mark fades at 0.7 per second while spinning; the clamp
             // to 0 applies even when the wheel is still.
             if(GetComponent<Rigidbody2D>().angularVelocity > 100 || GetComponent<Rigidbody2D>().angularVelocity < -100)
             {
-                var alphaNieveBaja = NieveRuedaDel.GetComponent<SpriteRenderer>().color.a - 0.7f*Time.deltaTime;
                 var colorNieveBaja = NieveRuedaDel.GetComponent<SpriteRenderer>().color;
-                colorNieveBaja.a = alphaNieveBaja;
+                colorNieveBaja.a -= 0.7f*Time.deltaTime;
                 NieveRuedaDel.GetComponent<SpriteRenderer>().color = colorNieveBaja;
             }
-            if(NieveRuedaDel.GetComponent<SpriteRenderer>().color.a < 0){var alphaMinNieve = 0;var colorMinNieve = NieveRuedaDel.GetComponent<SpriteRenderer>().color;colorMinNieve.a = alphaMinNieve;NieveRuedaDel.GetComponent<SpriteRenderer>().color = colorMinNieve;};
+            if(NieveRuedaDel.GetComponent<SpriteRenderer>().color.a < 0){var colorMinNieve = NieveRuedaDel.GetComponent<SpriteRenderer>().color;colorMinNieve.a = 0;NieveRuedaDel.GetComponent<SpriteRenderer>().color = colorMinNieve;};
         }
         if(Coll.gameObject.tag == "Terreno")if(GetComponent<Rigidbody2D>().angularVelocity > 100 || GetComponent<Rigidbody2D>().angularVelocity < -100)
             {
                 // Dirt builds slowly, at 0.05 per second, taking about 20 seconds of spinning to
                 // reach full.
-                var alphaPolvo = PolvoRuedaDel.GetComponent<SpriteRenderer>().color.a + 0.05f*Time.deltaTime;
                 var colorPolvo = PolvoRuedaDel.GetComponent<SpriteRenderer>().color;
-                colorPolvo.a = alphaPolvo;
+                colorPolvo.a += 0.05f*Time.deltaTime;
                 PolvoRuedaDel.GetComponent<SpriteRenderer>().color = colorPolvo;
-                if(PolvoRuedaDel.GetComponent<SpriteRenderer>().color.a > 1){var alphaMaxPolvo = 1;var colorMaxPolvo = PolvoRuedaDel.GetComponent<SpriteRenderer>().color;colorMaxPolvo.a = alphaMaxPolvo;PolvoRuedaDel.GetComponent<SpriteRenderer>().color = colorMaxPolvo;};
+                if(PolvoRuedaDel.GetComponent<SpriteRenderer>().color.a > 1){var colorMaxPolvo = PolvoRuedaDel.GetComponent<SpriteRenderer>().color;colorMaxPolvo.a = 1;PolvoRuedaDel.GetComponent<SpriteRenderer>().color = colorMaxPolvo;};
             }
     }
     
@@ -215,9 +210,8 @@ public class RuedaDelScript1 : MonoBehaviour
             // Water washes the dirt off at 0.6 per second; the result can dip slightly below 0.
             if(PolvoRuedaDel.GetComponent<SpriteRenderer>().color.a > 0)
             {
-                var alphaPolvo = PolvoRuedaDel.GetComponent<SpriteRenderer>().color.a - 0.6f*Time.deltaTime;
                 var colorPolvo = PolvoRuedaDel.GetComponent<SpriteRenderer>().color;
-                colorPolvo.a = alphaPolvo;
+                colorPolvo.a -= 0.6f*Time.deltaTime;
                 PolvoRuedaDel.GetComponent<SpriteRenderer>().color = colorPolvo;
             }
         }

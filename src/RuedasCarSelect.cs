@@ -12,10 +12,9 @@ public class RuedasCarSelect : MonoBehaviour
     
     public void Update ()
     {
-        var a = true;
         // Sets angular velocity from deltaTime, so the spin speed depends on frame rate: about
         // 1167 at 60 fps.
         if(!Freno){transform.GetComponent<Rigidbody2D>().freezeRotation = false;transform.GetComponent<Rigidbody2D>().angularVelocity = -70000*Time.deltaTime;};
-        if(Freno == a){transform.GetComponent<Rigidbody2D>().freezeRotation = true;};   
+        if(Freno == true){transform.GetComponent<Rigidbody2D>().freezeRotation = true;};   
     }
 }

@@ -21,12 +21,11 @@ public class Volante : MonoBehaviour
 
     public virtual void Update()
     {
-        bool activado = true;
         // Sprite1 shows while Derecha is false and Sprite2 while it is true.
         if (!Coche.GetComponent<CocheScript>().Derecha) {
             GetComponent<Image>().sprite = Sprite1;
         }
-        if (Coche.GetComponent<CocheScript>().Derecha == activado) {
+        if (Coche.GetComponent<CocheScript>().Derecha == true) {
             GetComponent<Image>().sprite = Sprite2;
         }
     }

@@ -68,11 +68,6 @@ namespace UnityEngine
             return default;
         }
 
-        public Component GetComponent(Type type)
-        {
-            return components.Find(type.IsInstanceOfType);
-        }
-
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
         public static GameObject Find(string name)
@@ -103,8 +98,6 @@ namespace UnityEngine
         public override string name { get => gameObject.name; set => gameObject.name = value; }
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
 
         internal Component Copy() => (Component)MemberwiseClone();
     }
